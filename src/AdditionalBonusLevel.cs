@@ -1,0 +1,9 @@
+public enum AdditionalBonusLevel {
+	None,
+	Locked,
+	Unlocked,
+	Bronze,
+	Silver,
+	Gold,
+	Platinum
+}

@@ -1,0 +1,7 @@
+public enum PopupType {
+	NotConnected,
+	NoAds,
+	PayDayPostPopup,
+	SkippedAds,
+	FailedAds
+}
