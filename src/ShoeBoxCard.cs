@@ -110,7 +110,7 @@ public class ShoeBoxCard
         long platinumLvl = 0;
 
         // Determine the new card's level
-        if (boxes != null || boxes.Count > 0) {
+        if (boxes != null && boxes.Count > 0) {
             // Platinum
             if (boxes.Any(b => b.Level == AdditionalBonusLevel.Platinum) || 
                 boxes.Any(b => b.Level == AdditionalBonusLevel.Gold) && 
