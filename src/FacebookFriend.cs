@@ -25,9 +25,9 @@ public class FacebookFriend
 	// Pass a texture from FB
 	public FacebookFriend(string id, string name, Texture2D tex)
 	{
-		Texture = tex;
 		FacebookID = id;
 		Name = name;
+		Texture = tex;
 	}
 
 	public Texture2D Texture
