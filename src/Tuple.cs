@@ -23,10 +23,8 @@ public class Tuple<T1, T2>
     public override int GetHashCode()
     {
         int hash = 17;
-        // Throws when first or second is null, whereas Equals uses the default comparers and
-        // accepts null members.
-        hash = hash * 23 + first.GetHashCode();
-        hash = hash * 23 + second.GetHashCode();
+        hash = hash * 23 + Item1Comparer.GetHashCode(first);
+        hash = hash * 23 + Item2Comparer.GetHashCode(second);
         return hash;
     }
 
@@ -51,9 +49,7 @@ public class Tuple<T1, T2>
         if (IsNull(a) && !IsNull(b)) return false;
         if (!IsNull(a) && IsNull(b)) return false;
         if (IsNull(a) && IsNull(b)) return true;
-        // Unlike Equals, this calls Equals on the members directly, so a null first or second
-        // throws.
-        return a.first.Equals(b.first) && a.second.Equals(b.second);
+        return Item1Comparer.Equals(a.first, b.first) && Item2Comparer.Equals(a.second, b.second);
     }
 
     public static bool operator !=(Tuple<T1, T2> a, Tuple<T1, T2> b)
