@@ -13,12 +13,11 @@ namespace UnityEngine {
 	public class Object {
 		public string name;
 
-		// Destroys a component, or a GameObject with all that it and its children hold, calling OnDestroy.
+		// Destroys a GameObject with all that it and its children hold, calling each OnDestroy.
 		public static void Destroy(Object obj) {
-			var go = obj as GameObject;
-			var components = go != null ? go.transform.GetComponentsInChildren<Component>() : new[] { (Component)obj };
-			if (go != null) go.transform.SetParent(null);
-			foreach (var component in components) {
+			var go = (GameObject)obj;
+			go.transform.SetParent(null);
+			foreach (var component in go.transform.GetComponentsInChildren<Component>()) {
 				component.gameObject.components.Remove(component);
 				GameObject.Call(component, "OnDestroy");
 			}
