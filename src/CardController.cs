@@ -12,9 +12,10 @@ public class CardController : MonoBehaviour {
 		var cards = PlayerData.Instance.GainedPuzzleCards.FindAll(c => c.IncomeMakerType == IncomeMakerType);
 		var top = cards.Select(c => c.Level).DefaultIfEmpty(AdditionalBonusLevel.Locked).Max();
 		var pieces = GetComponentsInChildren<SpriteRenderer>();
+		var sprite = QualityManager.CardBundle.LoadAsset<Sprite>(IncomeMakerType);
 
 		for (int i = 0; i < pieces.Length; i++) {
-			pieces[i].sprite = QualityManager.CardBundle.LoadAsset<Sprite>(IncomeMakerType);
+			pieces[i].sprite = sprite;
 			pieces[i].color = ShoeBoxManager.Instance.GetColor(cards.Any(c => c.Level == top && c.Position == i) ? top : AdditionalBonusLevel.Locked);
 		}
 	}

@@ -49,7 +49,7 @@ public class Tuple<T1, T2>
         if (IsNull(a) && !IsNull(b)) return false;
         if (!IsNull(a) && IsNull(b)) return false;
         if (IsNull(a) && IsNull(b)) return true;
-        return Item1Comparer.Equals(a.first, b.first) && Item2Comparer.Equals(a.second, b.second);
+        return a.Equals(b);
     }
 
     public static bool operator !=(Tuple<T1, T2> a, Tuple<T1, T2> b)
