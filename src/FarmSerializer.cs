@@ -10,18 +10,17 @@ public static class FarmSerializer {
 	}
 
 	public static void Serialize<T>(T data, string fileName) {
+		fsData data_;
+
+		// Throws when serialization gives a warning or an error, before the existing file is touched.
+		fsSerializer.TrySerialize<T>(data, out data_).AssertSuccessWithoutWarnings();
+
 		// An existing file is deleted first, so the writer starts from an empty file.
 		if (File.Exists(Application.persistentDataPath + "/" + fileName)) {
 			File.Delete(Application.persistentDataPath + "/" + fileName);
 		}
 
 		using (StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/" + fileName)) {
-			fsData data_;
-
-			// Throws when serialization gives a warning or an error; the file has already been
-			// removed by then.
-			fsSerializer.TrySerialize<T>(data, out data_).AssertSuccessWithoutWarnings();
-
 			fsJsonPrinter.CompressedJson(data_, writer);
 		}
 	}

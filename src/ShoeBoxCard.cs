@@ -195,7 +195,7 @@ public class ShoeBoxCard
         // card fills an empty slot.
         if (allNew)
         {
-            if (boxes != null || boxes.Count > 0)
+            if (boxes != null && boxes.Count > 0)
             {
                 positions = positions.Where(p => boxes.Any(b => b.Position == p && b.Level == lvl) == false).ToList();
             }

@@ -32,8 +32,14 @@ namespace FullSerializer {
 		private readonly JsonSerializer json = JsonSerializer.Create(new JsonSerializerSettings { ContractResolver = new IgnoringResolver() });
 
 		public fsResult TrySerialize<T>(T instance, out fsData data) {
-			data = new fsData { token = JToken.FromObject(instance, json) };
-			return new fsResult();
+			try {
+				data = new fsData { token = JToken.FromObject(instance, json) };
+				return new fsResult();
+			}
+			catch (JsonException e) {
+				data = null;
+				return new fsResult(e.Message);
+			}
 		}
 
 		public fsResult TryDeserialize<T>(fsData data, ref T instance) {

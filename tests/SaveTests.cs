@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -29,6 +30,18 @@ public class SaveTests : GameTest {
 
 		Assert.Null(FarmSerializer.Deserialize<PlayerData>("missing.json"));
 		Assert.Null(FarmSerializer.Deserialize<PlayerData>("broken.json"));
+	}
+
+	[Fact]
+	public void AFailedSaveKeepsThePreviousFile() {
+		var path = Path.Combine(Application.persistentDataPath, "player.json");
+		FarmSerializer.Serialize(PlayerData.Instance, "player.json");
+		var saved = File.ReadAllText(path);
+		var looped = new List<object>();
+		looped.Add(looped);
+
+		Assert.ThrowsAny<Exception>(() => FarmSerializer.Serialize(looped, "player.json"));
+		Assert.Equal(saved, File.ReadAllText(path));
 	}
 
 	[Fact]
