@@ -10,10 +10,10 @@ public static class FarmSerializer {
 	}
 
 	public static void Serialize<T>(T data, string fileName) {
-		fsData data_;
+		fsData json;
 
 		// Throws when serialization gives a warning or an error, before the existing file is touched.
-		fsSerializer.TrySerialize<T>(data, out data_).AssertSuccessWithoutWarnings();
+		fsSerializer.TrySerialize<T>(data, out json).AssertSuccessWithoutWarnings();
 
 		// An existing file is deleted first, so the writer starts from an empty file.
 		if (File.Exists(Application.persistentDataPath + "/" + fileName)) {
@@ -21,7 +21,7 @@ public static class FarmSerializer {
 		}
 
 		using (StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/" + fileName)) {
-			fsJsonPrinter.CompressedJson(data_, writer);
+			fsJsonPrinter.CompressedJson(json, writer);
 		}
 	}
 
@@ -33,16 +33,14 @@ public static class FarmSerializer {
 			{
 				T data = null;
 
-				fsData data_;
-				fsResult result;
+				fsData json;
 				// A parse or deserialize failure is swallowed; data may then be null or partly
 				// filled.
 				try
 				{
-					data_ = fsJsonParser.Parse(reader.ReadToEnd());
+					json = fsJsonParser.Parse(reader.ReadToEnd());
 
-					result = fsSerializer.TryDeserialize(data_, ref data);
-					result.AssertSuccessWithoutWarnings();
+					fsSerializer.TryDeserialize(json, ref data).AssertSuccessWithoutWarnings();
 				}
 				catch
 				{
